@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+using Virssa.Models;
+
+namespace Virssa.Controllers
+{
+    public class PostAdController : Controller
+    {
+        private IAds adInterface;
+        private IUserRegistration regUserInerface;
+        private IProducts productInterface;
+        public ActionResult Postad()
+        {
+            return View();
+        }
+
+        public ActionResult AfterLoginPostAd()
+        {
+            return View();
+        }
+
+        public PostAdController(IAds obj1, IUserRegistration obj2, IProducts obj3)
+        {
+            adInterface = obj1;
+            regUserInerface = obj2;
+            productInterface = obj3;
+        }
+
+        [HttpPost]
+        public ActionResult postAd(ad obj)
+        {
+            Random x = new Random();
+            int z = x.Next(1000000);
+            for (int i = 0; i < Request.Files.Count; i++)
+            {
+                var file = Request.Files[i];
+                string fileName = Path.GetFileName(file.FileName);
+                file.SaveAs(Server.MapPath("~\\Files\\" + z + fileName));
+                obj.photo = "\\Files\\" + z + fileName;
+            }
+            adInterface.saveAds(obj);
+            return RedirectToAction("index", "Home");
+        }
+
+        [HttpPost]
+        public ActionResult postAdAfterLogin(ad obj)
+        {
+            Random x = new Random();
+            int z = x.Next(1000000);
+            for (int i = 0; i < Request.Files.Count; i++)
+            {
+                var file = Request.Files[i];
+                string fileName = Path.GetFileName(file.FileName);
+                file.SaveAs(Server.MapPath("~\\Files\\" + z + fileName));
+                obj.photo = "\\Files\\" + z + fileName;
+            }
+
+            int userId = Int32.Parse(Session["userId"].ToString());
+            
+            adInterface.saveAdsAfterLogin(obj, userId);
+            return RedirectToAction("afterLoginIndex", "Registration");
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using Virssa.Models;
+
+namespace Virssa.Controllers
+{
+    public class ProductsController : Controller
+    {
+
+        private IAds adInterface;
+        private IUserRegistration regUserInerface;
+        private IProducts productInterface;
+
+        public ProductsController(IAds obj1, IUserRegistration obj2, IProducts obj3)
+        {
+            adInterface = obj1;
+            regUserInerface = obj2;
+            productInterface = obj3;
+        }
+
+        public ActionResult Product_Detail()
+        {
+            return View();
+        }
+
+        public ActionResult Products()
+        {
+            return View(productInterface.productList());
+        }
+
+        public ActionResult AfterLoginProducts()
+        {
+            return View(productInterface.productList());
+        }
+
+        public ActionResult userProducts()
+        {
+            int id = Int32.Parse(Session["userid"].ToString());
+            return View(productInterface.userProductList(id));
+        }
+        
+        public JsonResult ProductsAfterSearch(string item)
+        {
+            List<ad> lst = productInterface.productListAfterSearch(item);
+            return Json(lst, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public ActionResult Edit(ad newVal)
+        {
+            adInterface.editAdWithNewValues(newVal);
+            return RedirectToAction("userProducts", "Products");
+        }
+
+        public ActionResult Edit(int id)
+        {
+            return View(productInterface.editProduct(id));
+        }
+
+        public ActionResult Delete(int id)
+        {
+            return View(productInterface.editProduct(id));
+        }
+
+        [HttpPost, ActionName("Delete")]
+        public ActionResult DeleteConfirmed(int id)
+        {
+            adInterface.DeleteProduct(id);
+            return RedirectToAction("userProducts", "Products");
+        }
+
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using Virssa.Models;
+
+namespace Virssa.Controllers
+{
+    public class RegistrationController : Controller
+    {
+
+        private IAds adInterface;
+        private IUserRegistration regUserInerface;
+        private IProducts productInterface;
+
+        public RegistrationController(IAds obj1, IUserRegistration obj2, IProducts obj3)
+        {
+            adInterface = obj1;
+            regUserInerface = obj2;
+            productInterface = obj3;
+        }
+
+        public ActionResult Register()
+        {
+            return View();
+        }
+
+        public ActionResult logout()
+        {
+            Session.Abandon();
+            Session["name"] = null;
+            Session["userId"] = null;
+            return RedirectToAction("index", "Home");
+        }
+
+        public ActionResult registerUser(registerdUser user)
+        {
+            regUserInerface.addUsersInRegister(user);
+            return RedirectToAction("index", "Home");
+        }
+
+        public JsonResult CheckUserName()
+        {
+            string userName = Request["UserName"];
+            bool found = regUserInerface.ICheckUserName(userName);
+            if (found)
+                return Json(true, JsonRequestBehavior.AllowGet);
+            else
+                return Json(false, JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult loginUser(registerdUser user)
+        {
+            Boolean login = regUserInerface.IloginUser(user);
+            if(login)
+            {
+                Session["name"] = user.username;
+                int userId = regUserInerface.getUserId(user.username);
+                Session["userId"] = userId;
+                return RedirectToAction("afterLoginIndex", "Registration");
+            }
+            else
+            {
+                return RedirectToAction("wrongUserorPass", "Registration");
+            }
+        }
+
+        public ViewResult afterLoginIndex()
+        {
+            return View();
+        }
+
+        public ViewResult wrongUserorPass()
+        {
+            return View();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Web;
+
+namespace Virssa.Models
+{
+    public class registerdAd
+    {
+        public int Id { get; set; }
+        public int? uid { get; set; }
+        public int? adId { get; set; }
+    }
+}
