@@ -37,7 +37,7 @@ namespace Virssa.Controllers
             {
                 var file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
-                file.SaveAs(Server.MapPath("~\\Files\\" + z + fileName));
+                file.SaveAs(Server.MapPath("~/Files/" + z + fileName));
                 obj.photo = "\\Files\\" + z + fileName;
             }
             adInterface.saveAds(obj);
@@ -53,7 +53,7 @@ namespace Virssa.Controllers
             {
                 var file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
-                file.SaveAs(Server.MapPath("~\\Files\\" + z + fileName));
+                file.SaveAs(Server.MapPath("~/Files/" + z + fileName));
                 obj.photo = "\\Files\\" + z + fileName;
             }
 

@@ -29,7 +29,7 @@ namespace Virssa.Models
         public void editAdWithNewValues(ad newVal)
         {
             Database1Entities1 obj = new Database1Entities1();
-            obj.Entry(newVal).State = System.Data.EntityState.Modified;
+            obj.Entry(newVal).State = System.Data.Entity.EntityState.Modified;
             obj.SaveChanges();
         }
 

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Virssa.MvcApplication" Language="C#" %>
