@@ -8,6 +8,7 @@ FCGI_PORT=${FCGI_PORT:-$((PORT + 1))}
 dotnet build src/Virssa.csproj -nologo -v q
 [ -f src/App_Data/Database1.sqlite ] || sqlite3 src/App_Data/Database1.sqlite < src/App_Data/schema.sql
 export TMPDIR=$(mktemp -d)
+chmod 755 $TMPDIR
 sed "s/@PORT@/$PORT/; s/@FCGI_PORT@/$FCGI_PORT/; s|@ROOT@|$PWD/src|" nginx.conf > $TMPDIR/nginx.conf
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf $TMPDIR' EXIT
 trap exit INT TERM

@@ -7,13 +7,13 @@ log=$(mktemp) jar=$(mktemp) photo=$(mktemp --suffix=.png) db=src/App_Data/Databa
 ./start.sh > $log 2>&1 &
 trap 'kill %1; wait' EXIT
 B=http://127.0.0.1:$PORT
-for i in $(seq 180); do curl -s -o /dev/null $B/ && break; sleep 1; done
+for i in $(seq 180); do curl -sf -o /dev/null $B/ && break; sleep 1; done
 passed=0 failed=0
 check() { if grep -qF -- "$2" <<< "$3"; then echo "ok   $1"; passed=$((passed + 1)); else echo "FAIL $1: no '$2' in: $3"; failed=$((failed + 1)); fi; }
 go() { curl -s -b $jar -c $jar -w '\n%{http_code} %{redirect_url}' "$@"; }
 ad() { go -F title=$1 -F description=d -F price=5 -F contactName=c -F email=e -F phone=p -F location=l -F address=a "${@:3}" $B/PostAd/$2; }
 run=$$$RANDOM
-echo "photo $run" > $photo
+printf "photo $run%60000s" > $photo
 
 check "site starts, kernel creates controllers" "200" "$(go $B/Products/Product_Detail)"
 for page in Home/Index Home/Contact Home/Aboutus Home/Checkout Home/Report Home/AfterLoginAboutUs Home/afterLoginContact Registration/afterLoginIndex Registration/wrongUserorPass Registration/Register PostAd/Postad PostAd/AfterLoginPostAd Products/Products Products/AfterLoginProducts; do
