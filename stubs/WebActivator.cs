@@ -39,7 +39,7 @@ namespace WebActivator
     {
         public static void Run()
         {
-            var assemblies = BuildManager.GetReferencedAssemblies().Cast<Assembly>().ToList();
+            var assemblies = BuildManager.GetReferencedAssemblies().Cast<Assembly>();
             foreach (var attribute in assemblies.SelectMany(a => a.GetCustomAttributes<PreApplicationStartMethodAttribute>()))
             {
                 if (attribute is ApplicationShutdownMethodAttribute)

@@ -5,7 +5,7 @@ cd "$(dirname "$0")/.."
 export PORT=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 log=$(mktemp) jar=$(mktemp) photo=$(mktemp --suffix=.png) db=src/App_Data/Database1.sqlite
 ./start.sh > $log 2>&1 &
-trap 'kill %1; wait' EXIT
+trap 'kill %1; wait; rm -f $log $jar $photo' EXIT
 B=http://127.0.0.1:$PORT
 for i in $(seq 180); do curl -sf -o /dev/null $B/ && break; sleep 1; done
 passed=0 failed=0
@@ -15,7 +15,7 @@ ad() { go -F title=$1 -F description=d -F price=5 -F contactName=c -F email=e -F
 run=$$$RANDOM
 printf "photo $run%60000s" > $photo
 
-check "site starts, kernel creates controllers" "200" "$(go $B/Products/Product_Detail)"
+check "site starts, kernel creates controllers" "200" "$(go $B/Products/Product_Detail | tail -1)"
 for page in Home/Index Home/Contact Home/Aboutus Home/Checkout Home/Report Home/AfterLoginAboutUs Home/afterLoginContact Registration/afterLoginIndex Registration/wrongUserorPass Registration/Register PostAd/Postad PostAd/AfterLoginPostAd Products/Products Products/AfterLoginProducts; do
     check "$page renders" "200" "$(go $B/$page | tail -1)"
 done
