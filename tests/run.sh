@@ -22,6 +22,9 @@ done
 check "an action that throws shows the Error view" "<h1>Error</h1>" "$(go $B/Products/userProducts)"
 
 check "register" "302 $B/" "$(go -d "username=u$run&email=e&password=pw" $B/Registration/registerUser)"
+check "the password is not stored as typed" "=0" "=$(sqlite3 $db "select count(*) from registerdUsers where username = 'u$run' and password = 'pw'")"
+go -d "username=u$run&email=e&password=pw2" $B/Registration/registerUser > /dev/null
+check "a taken name is not registered again" "=1" "=$(sqlite3 $db "select count(*) from registerdUsers where username = 'u$run'")"
 check "CheckUserName knows the user" "true" "$(go $B/Registration/CheckUserName?UserName=u$run)"
 check "CheckUserName: unknown name" "false" "$(go $B/Registration/CheckUserName?UserName=x$run)"
 check "wrong password" "302 $B/Registration/wrongUserorPass" "$(go -d "username=u$run&password=no" $B/Registration/loginUser)"
@@ -40,6 +43,10 @@ mine=$(go $B/Products/userProducts)
 check "my ads lists it" "b$run, d, 5" "$mine"
 check "my ads leaves out others' ads" "=0" "=$(grep -c "a$run," <<< "$mine")"
 id=$(grep -o 'Edit/[0-9]*' <<< "$mine" | cut -d/ -f2)
+aid=$(go $B/Products/ProductsAfterSearch?item=a$run | grep -o '"Id":[0-9]*' | cut -d: -f2)
+check "edit of another's ad is refused" "403" "$(go -d "Id=$aid&photo=p&title=x$run&description=d&price=7&contactName=c&email=e&phone=p&location=l&address=a" $B/Products/Edit | tail -1)"
+check "delete of another's ad is refused" "403" "$(go -X POST $B/Products/Delete/$aid | tail -1)"
+check "and that ad stays as it was" "\"Id\":$aid,\"title\":\"a$run\"" "$(go $B/Products/ProductsAfterSearch?item=a$run)"
 check "search by title" "\"Id\":$id,\"title\":\"b$run\"" "$(go $B/Products/ProductsAfterSearch?item=b$run)"
 check "search, no match" "[]" "$(go $B/Products/ProductsAfterSearch?item=x$run)"
 check "edit form" "value=\"b$run\"" "$(go $B/Products/Edit/$id)"
@@ -50,7 +57,8 @@ check "delete" "302 $B/Products/userProducts" "$(go -X POST $B/Products/Delete/$
 check "deleted ad is gone" "=0" "=$( (go $B/Products/userProducts; go $B/Products/Products) | grep -c "c$run")"
 check "its registerdAds row is gone" "=0" "=$(sqlite3 $db "select count(*) from registerdAds where adId = $id")"
 check "an ad without photo is an error" "<h1>Error</h1>" "$(ad d$run postAd)"
-check "and is not stored" "=0" "=$(sqlite3 $db "select count(*) from ads where title = 'd$run'")"
+check "an ad whose file is no image is an error" "<h1>Error</h1>" "$(ad t$run postAd -F "file=@$photo;filename=notes$run.txt")"
+check "neither is stored, nor that file" "=0 0" "=$(sqlite3 $db "select count(*) from ads where title in ('d$run', 't$run')") $(ls src/Files | grep -c "notes$run")"
 
 [ $passed -gt 0 ] || cat $log
 echo "$passed passed, $failed failed"

@@ -11,6 +11,7 @@ namespace Virssa.Controllers
         private IAds adInterface;
         private IUserRegistration regUserInerface;
         private IProducts productInterface;
+        private static readonly string[] photoTypes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" };
         public ActionResult Postad()
         {
             return View();
@@ -37,6 +38,8 @@ namespace Virssa.Controllers
             {
                 var file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
+                if (Array.IndexOf(photoTypes, Path.GetExtension(fileName).ToLowerInvariant()) < 0)
+                    continue;
                 file.SaveAs(Server.MapPath("~/Files/" + z + fileName));
                 obj.photo = "\\Files\\" + z + fileName;
             }
@@ -47,18 +50,19 @@ namespace Virssa.Controllers
         [HttpPost]
         public ActionResult postAdAfterLogin(ad obj)
         {
+            int userId = Int32.Parse(Session["userId"].ToString());
             Random x = new Random();
             int z = x.Next(1000000);
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
+                if (Array.IndexOf(photoTypes, Path.GetExtension(fileName).ToLowerInvariant()) < 0)
+                    continue;
                 file.SaveAs(Server.MapPath("~/Files/" + z + fileName));
                 obj.photo = "\\Files\\" + z + fileName;
             }
 
-            int userId = Int32.Parse(Session["userId"].ToString());
-            
             adInterface.saveAdsAfterLogin(obj, userId);
             return RedirectToAction("afterLoginIndex", "Registration");
         }

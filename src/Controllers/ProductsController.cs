@@ -50,6 +50,8 @@ namespace Virssa.Controllers
         [HttpPost]
         public ActionResult Edit(ad newVal)
         {
+            if (!productInterface.userProductList(Convert.ToInt32(Session["userId"])).Exists(a => a.Id == newVal.Id))
+                return new HttpStatusCodeResult(403);
             adInterface.editAdWithNewValues(newVal);
             return RedirectToAction("userProducts", "Products");
         }
@@ -67,6 +69,8 @@ namespace Virssa.Controllers
         [HttpPost, ActionName("Delete")]
         public ActionResult DeleteConfirmed(int id)
         {
+            if (!productInterface.userProductList(Convert.ToInt32(Session["userId"])).Exists(a => a.Id == id))
+                return new HttpStatusCodeResult(403);
             adInterface.DeleteProduct(id);
             return RedirectToAction("userProducts", "Products");
         }

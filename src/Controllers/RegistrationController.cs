@@ -34,6 +34,8 @@ namespace Virssa.Controllers
 
         public ActionResult registerUser(registerdUser user)
         {
+            if (regUserInerface.ICheckUserName(user.username))
+                return RedirectToAction("Register", "Registration");
             regUserInerface.addUsersInRegister(user);
             return RedirectToAction("index", "Home");
         }

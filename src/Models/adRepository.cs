@@ -45,7 +45,8 @@ namespace Virssa.Models
             {
                 regAd = row;
             }
-            obj.registerdAds.Remove(regAd);
+            if (regAd != null)
+                obj.registerdAds.Remove(regAd);
             obj.SaveChanges();
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Web;
 
 namespace Virssa.Models
@@ -8,6 +9,9 @@ namespace Virssa.Models
     {
         public void addUsersInRegister(registerdUser user)
         {
+            byte[] salt = new byte[16];
+            RandomNumberGenerator.Create().GetBytes(salt);
+            user.password = hashPassword(user.password, salt);
             Database1Entities1 obj = new Database1Entities1() { registerdUsers = { user } };
             obj.SaveChanges();
         }
@@ -25,7 +29,8 @@ namespace Virssa.Models
         public bool IloginUser(registerdUser user)
         {
             Database1Entities1 obj = new Database1Entities1();
-            int found = (from z in obj.registerdUsers where z.username.Equals(user.username) && z.password.Equals(user.password) select z).Count();
+            int found = (from z in obj.registerdUsers where z.username.Equals(user.username) select z.password).AsEnumerable()
+                .Count(p => user.password != null && p == hashPassword(user.password, Convert.FromBase64String(p)));
             if (found > 0)
                 return true;
             else
@@ -42,6 +47,13 @@ namespace Virssa.Models
                 return userId;
             }
             return 0;
+        }
+
+        // A password is stored as base64 of its 16-byte salt followed by its PBKDF2 key with that salt
+        private static string hashPassword(string password, byte[] salt)
+        {
+            Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(password, salt.Take(16).ToArray(), 10000);
+            return Convert.ToBase64String(kdf.Salt.Concat(kdf.GetBytes(32)).ToArray());
         }
     }
 }
