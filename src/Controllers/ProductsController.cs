@@ -50,7 +50,7 @@ namespace Virssa.Controllers
         [HttpPost]
         public ActionResult Edit(ad newVal)
         {
-            if (!productInterface.userProductList(Convert.ToInt32(Session["userId"])).Exists(a => a.Id == newVal.Id))
+            if (!isOwnAd(newVal.Id))
                 return new HttpStatusCodeResult(403);
             adInterface.editAdWithNewValues(newVal);
             return RedirectToAction("userProducts", "Products");
@@ -69,10 +69,16 @@ namespace Virssa.Controllers
         [HttpPost, ActionName("Delete")]
         public ActionResult DeleteConfirmed(int id)
         {
-            if (!productInterface.userProductList(Convert.ToInt32(Session["userId"])).Exists(a => a.Id == id))
+            if (!isOwnAd(id))
                 return new HttpStatusCodeResult(403);
             adInterface.DeleteProduct(id);
             return RedirectToAction("userProducts", "Products");
+        }
+
+        // With no session the user id is 0, who has no ads
+        private bool isOwnAd(int id)
+        {
+            return productInterface.userProductList(Convert.ToInt32(Session["userId"])).Exists(a => a.Id == id);
         }
 
     }
