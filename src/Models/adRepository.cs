@@ -8,7 +8,8 @@ namespace Virssa.Models
     {
         public void saveAds(ad ad)
         {
-            Database1Entities1 obj = new Database1Entities1() { ads = { ad } };
+            Database1Entities1 obj = new Database1Entities1();
+            obj.ads.Add(ad);
             obj.SaveChanges();
         }
 
@@ -39,7 +40,7 @@ namespace Virssa.Models
             ad product = obj.ads.Find(id);
             obj.ads.Remove(product);
             obj.SaveChanges();
-            var data = obj.registerdAds.Where(b => b.adId == id).Select(b => b);
+            var data = obj.registerdAds.Where(b => b.adId == id);
             registerdAd regAd = null;
             foreach( var row in data)
             {

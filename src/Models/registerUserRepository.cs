@@ -12,7 +12,8 @@ namespace Virssa.Models
             byte[] salt = new byte[16];
             RandomNumberGenerator.Create().GetBytes(salt);
             user.password = hashPassword(user.password, salt);
-            Database1Entities1 obj = new Database1Entities1() { registerdUsers = { user } };
+            Database1Entities1 obj = new Database1Entities1();
+            obj.registerdUsers.Add(user);
             obj.SaveChanges();
         }
 
@@ -43,8 +44,7 @@ namespace Virssa.Models
             var data = from x in obj.registerdUsers where x.username.Equals(name) select new { x.Id };
             foreach(var id in data)
             {
-                int userId = id.Id;
-                return userId;
+                return id.Id;
             }
             return 0;
         }
