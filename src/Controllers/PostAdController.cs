@@ -22,26 +22,26 @@ namespace Virssa.Controllers
             return View();
         }
 
-        public PostAdController(IAds obj1, IUserRegistration obj2, IProducts obj3)
+        public PostAdController(IAds ads, IUserRegistration userRegistration, IProducts products)
         {
-            adInterface = obj1;
-            regUserInerface = obj2;
-            productInterface = obj3;
+            adInterface = ads;
+            regUserInerface = userRegistration;
+            productInterface = products;
         }
 
         [HttpPost]
         public ActionResult postAd(ad obj)
         {
-            Random x = new Random();
-            int z = x.Next(1000000);
+            Random random = new Random();
+            int prefix = random.Next(1000000);
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
                 if (Array.IndexOf(photoTypes, Path.GetExtension(fileName).ToLowerInvariant()) < 0)
                     continue;
-                file.SaveAs(Server.MapPath("~/Files/" + z + fileName));
-                obj.photo = "\\Files\\" + z + fileName;
+                file.SaveAs(Server.MapPath("~/Files/" + prefix + fileName));
+                obj.photo = "\\Files\\" + prefix + fileName;
             }
             adInterface.saveAds(obj);
             return RedirectToAction("index", "Home");
@@ -51,16 +51,16 @@ namespace Virssa.Controllers
         public ActionResult postAdAfterLogin(ad obj)
         {
             int userId = Int32.Parse(Session["userId"].ToString());
-            Random x = new Random();
-            int z = x.Next(1000000);
+            Random random = new Random();
+            int prefix = random.Next(1000000);
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
                 string fileName = Path.GetFileName(file.FileName);
                 if (Array.IndexOf(photoTypes, Path.GetExtension(fileName).ToLowerInvariant()) < 0)
                     continue;
-                file.SaveAs(Server.MapPath("~/Files/" + z + fileName));
-                obj.photo = "\\Files\\" + z + fileName;
+                file.SaveAs(Server.MapPath("~/Files/" + prefix + fileName));
+                obj.photo = "\\Files\\" + prefix + fileName;
             }
 
             adInterface.saveAdsAfterLogin(obj, userId);

@@ -13,11 +13,11 @@ namespace Virssa.Controllers
         private IUserRegistration regUserInerface;
         private IProducts productInterface;
 
-        public ProductsController(IAds obj1, IUserRegistration obj2, IProducts obj3)
+        public ProductsController(IAds ads, IUserRegistration userRegistration, IProducts products)
         {
-            adInterface = obj1;
-            regUserInerface = obj2;
-            productInterface = obj3;
+            adInterface = ads;
+            regUserInerface = userRegistration;
+            productInterface = products;
         }
 
         public ActionResult Product_Detail()
@@ -37,7 +37,7 @@ namespace Virssa.Controllers
 
         public ActionResult userProducts()
         {
-            int id = Int32.Parse(Session["userid"].ToString());
+            int id = Int32.Parse(Session["userId"].ToString());
             return View(productInterface.userProductList(id));
         }
         

@@ -12,11 +12,11 @@ namespace Virssa.Controllers
         private IUserRegistration regUserInerface;
         private IProducts productInterface;
 
-        public RegistrationController(IAds obj1, IUserRegistration obj2, IProducts obj3)
+        public RegistrationController(IAds ads, IUserRegistration userRegistration, IProducts products)
         {
-            adInterface = obj1;
-            regUserInerface = obj2;
-            productInterface = obj3;
+            adInterface = ads;
+            regUserInerface = userRegistration;
+            productInterface = products;
         }
 
         public ActionResult Register()
